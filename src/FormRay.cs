@@ -302,6 +302,7 @@ namespace Ray_Tracing
             string fileName1 = "{0,4}{1,2}{2,2}-{3,2}{4,2}{5,2}.Bmp";
             string fileName = String.Format(fileName1, System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day,
                                                        System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+            b.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
         }
 	}
 }

@@ -12,7 +12,7 @@ namespace Ray_Tracing.Tests
     public class RayTracingTests
     {
         [Fact]
-        public void RenderDrawsTheRoomAndShowsTheTime()
+        public void RenderDrawsTheRoomShowsTheTimeAndSavesTheImage()
         {
             string oldDirectory = Directory.GetCurrentDirectory();
             string directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -35,6 +35,15 @@ namespace Ray_Tracing.Tests
                     double seconds;
                     Assert.True(double.TryParse(form.Controls.OfType<TextBox>().Single().Text, out seconds));
 
+                    string file = Directory.GetFiles(directory, "*.Bmp").Single();
+                    using (Bitmap saved = new Bitmap(file))
+                    {
+                        Assert.Equal(ImageFormat.Bmp, saved.RawFormat);
+                        Assert.Equal(new Size(640, 480), saved.Size);
+                        for (int y = 0; y < 480; y++)
+                            for (int x = 0; x < 640; x++)
+                                Assert.Equal(image.GetPixel(x, y).ToArgb(), saved.GetPixel(x, y).ToArgb());
+                    }
                 }
             }
             finally
