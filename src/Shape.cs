@@ -58,9 +58,8 @@ namespace Ray_Tracing
     
 
      /// <summary>
-     /// Edge and cross-product intersection test. u and v are checked against a instead of 1
-     /// because they are not divided by a yet. Only the returned t is scaled by f = 1/a. Returns 0
-     /// for a miss.
+     /// Edge and cross-product intersection test. u, v and the returned t are scaled by f = 1/a,
+     /// so u and v are checked against 0 and 1 whatever the sign of a. Returns 0 for a miss.
      /// </summary>
      public override float Intersect(Vertex Ro, Vertex Rd)
      {
@@ -75,17 +74,16 @@ namespace Ray_Tracing
           // a near zero means the ray runs parallel to the triangle's plane.
           if (a > -0.00001f && a < 0.00001f) return 0;
 
+          f = 1 / a;
            s = Ro - V0;
-          u = s*h;
+          u = f * (s*h);
 
-          if (u < 0.0 || u > a) return 0;
+          if (u < 0.0 || u > 1.0) return 0;
 
           q = s.CrossProduct(edge1);
-          v = Rd*q;
+          v = f * (Rd*q);
 
-          if (v < 0.0 || u + v > a) return 0;
-
-          f = 1 / a;
+          if (v < 0.0 || u + v > 1.0) return 0;
 
           // at this stage we can compute t to find out where the intersection point is on the line
           return edge2 * q * (float)f;

@@ -54,7 +54,7 @@ namespace Ray_Tracing.Tests
         }
 
         [Fact]
-        public void TriangleIsHitFromItsFrontInsideItsEdges()
+        public void TriangleIsHitFromEitherSideInsideItsEdges()
         {
             // Wound so that its normal faces -Z, towards a ray travelling along +Z.
             Triangle triangle = new Triangle(new Vertex(0, 0, 5), new Vertex(0, 1, 5), new Vertex(1, 0, 5),
@@ -62,7 +62,7 @@ namespace Ray_Tracing.Tests
 
             Assert.Equal(5f, triangle.Intersect(new Vertex(0.2f, 0.2f, 0), new Vertex(0, 0, 1)), 4);
             Assert.Equal(0f, triangle.Intersect(new Vertex(0.8f, 0.8f, 0), new Vertex(0, 0, 1)));
-            Assert.Equal(0f, triangle.Intersect(new Vertex(0.2f, 0.2f, 10), new Vertex(0, 0, -1)));
+            Assert.Equal(5f, triangle.Intersect(new Vertex(0.2f, 0.2f, 10), new Vertex(0, 0, -1)), 4);
             Assert.Equal(0f, triangle.Intersect(new Vertex(0.2f, 0.2f, 0), new Vertex(1, 0, 0)));
 
             Vertex normal = triangle.NormalAt(new Vertex(0.2f, 0.2f, 5));
