@@ -278,6 +278,7 @@ namespace Ray_Tracing
             Bitmap b = new Bitmap(640, 480);
             // The bitmap is attached before rendering starts, and the picture box is also passed
             // to GenerateRays, so the same Bitmap object being written is the one on screen.
+            if (surfacePictureBox.Image != null) surfacePictureBox.Image.Dispose();
             surfacePictureBox.Image = b;
             // DateTime.Now is wall-clock time, so the measured span covers building the RayTracer
             // and all of GenerateRays, including any painting it does into the picture box.
