@@ -8,7 +8,7 @@ namespace Ray_Tracing
 {
 	public class FormRay : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button renderButton;
         /// <summary>
         /// Holds every triangle in the scene. The constructor fills indices 0 to 105, so the size
         /// of 106 must grow with any added shape. An unassigned slot would stay null.
@@ -214,7 +214,7 @@ namespace Ray_Tracing
 		private void InitializeComponent()
 		{
             this.surfacePictureBox = new System.Windows.Forms.PictureBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.renderButton = new System.Windows.Forms.Button();
             this.sureTextBox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.surfacePictureBox)).BeginInit();
@@ -225,13 +225,13 @@ namespace Ray_Tracing
             this.surfacePictureBox.Size = new System.Drawing.Size(640, 480);
             this.surfacePictureBox.TabIndex = 0;
             this.surfacePictureBox.TabStop = false;
-            this.button1.Location = new System.Drawing.Point(108, 506);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 30);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Render";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.renderButton_Click);
+            this.renderButton.Location = new System.Drawing.Point(108, 506);
+            this.renderButton.Name = "renderButton";
+            this.renderButton.Size = new System.Drawing.Size(75, 30);
+            this.renderButton.TabIndex = 1;
+            this.renderButton.Text = "Render";
+            this.renderButton.UseVisualStyleBackColor = true;
+            this.renderButton.Click += new System.EventHandler(this.renderButton_Click);
             this.sureTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             this.sureTextBox.Location = new System.Drawing.Point(446, 508);
             this.sureTextBox.Name = "sureTextBox";
@@ -248,7 +248,7 @@ namespace Ray_Tracing
             this.ClientSize = new System.Drawing.Size(658, 548);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.sureTextBox);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.renderButton);
             this.Controls.Add(this.surfacePictureBox);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
             this.MaximizeBox = false;
