@@ -300,8 +300,8 @@ namespace Ray_Tracing
             sureTextBox.Text = String.Format("{0}", Math.Round(100 * duration.TotalSeconds) / 100);  // rendering time
             // The ",2" and ",4" widths pad with spaces, not zeros, so a month of 3 gives " 3" in
             // the name.
-            string fileName1 = "{0,4}{1,2}{2,2}-{3,2}{4,2}{5,2}.Bmp";
-            string fileName = String.Format(fileName1, System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day,
+            string fileNameFormat = "{0,4}{1,2}{2,2}-{3,2}{4,2}{5,2}.Bmp";
+            string fileName = String.Format(fileNameFormat, System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day,
                                                        System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
             b.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
         }
