@@ -195,8 +195,7 @@ namespace Ray_Tracing
             //Calculate intersection vector
             Vertex intersectionPoint = Ro + nearestT * Rd;
 
-            Color diffuseColor = new Color();
-            diffuseColor = ShadeDiffuse(s, intersectionPoint, Rd);
+            Color diffuseColor = ShadeDiffuse(s, intersectionPoint, Rd);
             return ShadingModel(s, diffuseColor, s.Ambient, s.Dif);
         }
         else return Color.Black;
